@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using LudoProto;
 using JALMEDEX;
-using System.Runtime.Remoting.Messaging;
 using System;
 using System.IO;
 using ProtoBuf;
@@ -191,6 +190,18 @@ public class Client : ClientTcp.DmClientByteStreamBase
     public void reconnectSwitch(bool isReconnect)
     {
         m_isReconnect = isReconnect;
+    }
+
+    /// <summary>
+    /// Reconnects to the last server of the current connect type, unless already connected.
+    /// </summary>
+    private void needReconnect()
+    {
+        if (!isConnected())
+        {
+            bool game = m_connect_type == EConnectType.e_connect_game;
+            startClient(game ? att_gameSerIp : att_centerSerIp, game ? att_gameSerPort : att_centerSerPort);
+        }
     }
 
     /// <summary>

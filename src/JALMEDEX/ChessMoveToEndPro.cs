@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using LudoProto;
-using DG.Tweening;
 
 namespace JALMEDEX
 {

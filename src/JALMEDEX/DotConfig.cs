@@ -92,6 +92,14 @@ namespace JALMEDEX
         public static string ConnectServersEventId = "ConnectServersEventId";
         public static string SuccessServersEventId = "SuccessServersEventId";
 
+        // Talk animation kinds passed to Helper.playTalk.
+        public enum EDongHuaType
+        {
+            TypeReady,
+            TypeMove,
+            TypeFinish,
+        }
+
 
     }
 }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using LudoProto;
-using DG.Tweening;
 
 namespace JALMEDEX
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using LudoProto;
-using DG.Tweening;
 using System.Text;
 
 namespace JALMEDEX

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Ludo;
 
 namespace JALMEDEX
 {
@@ -731,7 +730,7 @@ namespace JALMEDEX
         /// </summary>
         public void returnCenterSer()
         {
-            Client.Instance.reconnectSwitch(reconnect: false);
+            Client.Instance.reconnectSwitch(isReconnect: false);
             Client.Instance.stopClient();
             Client.Instance.connectCenterSer();
         }

@@ -1996,7 +1996,7 @@ namespace JALMEDEX
         /// <summary>
         /// 完成成就.
         /// </summary>
-        public void completeAchievement(string id, int addStep)
+        public void completeAchievement(string id, int addStep = 1)
         {
             // 获取对应成就数据.
             AchievementPro achi = Singleton<PropertyManager>.Instance.getAchievementProperty(id);

@@ -1,10 +1,6 @@
-using Macros;
 using UnityEngine;
 using UnityEngine.UI;
-using JALMEDEX.GameLogic;
-using StorySystem;
 using Spine.Unity;
-using ProtoTable;
 
 namespace JALMEDEX
 {

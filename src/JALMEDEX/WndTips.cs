@@ -97,7 +97,7 @@ namespace JALMEDEX
         /// <summary>
         /// 设置内容
         /// </summary>
-        public void setNotice(string notice, int buttonNum, Action okCallback = null, Action noCallback = null, bool hideClose = false)
+        public void setNotice(string notice, int buttonNum = 1, Action okCallback = null, Action noCallback = null, bool hideClose = false)
         {
             m_text_tips.text = notice;
             m_ok_callback = okCallback;

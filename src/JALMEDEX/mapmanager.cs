@@ -1,6 +1,3 @@
-using Debuger;
-using ProtocolGame;
-using SGUI;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -432,14 +429,14 @@ namespace JALMEDEX
                         }
 
                         int head_id2 = Singleton<PlayerDataManager>.Instance.att_mp_player1_headId;
-                        Unit unit1 = new Player(area1, color2, 0, Window<WndSingleModeHud>.Instance.att_image_nums[0],
+                        Unit unit3 = new Player(area1, color2, 0, Window<WndSingleModeHud>.Instance.att_image_nums[0],
                         Window<WndSingleModeHud>.Instance.att_hudNums[0], Window<WndSingleModeHud>.Instance.att_button_throws[0], m_property.att_pieceNum, Global.MapFourStep, head_id2, 1.0f);
-                        m_unit_list.Add(unit1);
+                        m_unit_list.Add(unit3);
 
                         head_id2 = Singleton<PlayerDataManager>.Instance.att_mp_player2_headId;
-                        Unit unit2 = new Player(area2, color3, 2, Window<WndSingleModeHud>.Instance.att_image_nums[2],
+                        Unit unit4 = new Player(area2, color3, 2, Window<WndSingleModeHud>.Instance.att_image_nums[2],
                             Window<WndSingleModeHud>.Instance.att_hudNums[2], Window<WndSingleModeHud>.Instance.att_button_throws[2], m_property.att_pieceNum, Global.MapFourStep, head_id2, 1.0f);
-                        m_unit_list.Add(unit2);
+                        m_unit_list.Add(unit4);
                     }
                     else if (Global.MultiplayerSelNum == 3)
                     {
@@ -475,9 +472,9 @@ namespace JALMEDEX
                             // The HUD slot equals the color index, so each player's HUD sits
                             // beside their area.
                             index = (int)color2;
-                            Unit unit1 = new Player(area1, color2, index, Window<WndSingleModeHud>.Instance.att_image_nums[index],
+                            Unit unit3 = new Player(area1, color2, index, Window<WndSingleModeHud>.Instance.att_image_nums[index],
                             Window<WndSingleModeHud>.Instance.att_hudNums[index], Window<WndSingleModeHud>.Instance.att_button_throws[index], m_property.att_pieceNum, Global.MapFourStep, headIds[i], 1.0f);
-                            m_unit_list.Add(unit1);
+                            m_unit_list.Add(unit3);
                         }
                     }
                     else if (Global.MultiplayerSelNum == 4)
@@ -485,9 +482,9 @@ namespace JALMEDEX
                         int[] headIds = new int[] { Singleton<PlayerDataManager>.Instance.att_mp_player1_headId, Singleton<PlayerDataManager>.Instance.att_mp_player2_headId, Singleton<PlayerDataManager>.Instance.att_mp_player3_headId, Singleton<PlayerDataManager>.Instance.att_mp_player4_headId };
                         for (int i = 0; i < Global.MultiplayerSelNum; i++)
                         {                          
-                            Unit unit1 = new Player(m_map.m_areaList[i], (EColorType)i, i, Window<WndSingleModeHud>.Instance.att_image_nums[i],
+                            Unit unit3 = new Player(m_map.m_areaList[i], (EColorType)i, i, Window<WndSingleModeHud>.Instance.att_image_nums[i],
                             Window<WndSingleModeHud>.Instance.att_hudNums[i], Window<WndSingleModeHud>.Instance.att_button_throws[i], m_property.att_pieceNum, Global.MapFourStep, headIds[i], 1.0f);
-                            m_unit_list.Add(unit1);
+                            m_unit_list.Add(unit3);
                         }
                     }
                     else if (Global.MultiplayerSelNum == 5)
@@ -498,9 +495,9 @@ namespace JALMEDEX
                         {
                             // With 5 and 6 players, no hud-number object is passed. Those boards
                             // use their own HUD window, a longer step path and a 0.78 scale.
-                            Unit unit1 = new Player(m_map.m_areaList[i], (EColorType)i, i, Window<WndSingleModeMpFiveHud>.Instance.att_image_nums[i],
+                            Unit unit3 = new Player(m_map.m_areaList[i], (EColorType)i, i, Window<WndSingleModeMpFiveHud>.Instance.att_image_nums[i],
                             null, Window<WndSingleModeMpFiveHud>.Instance.att_button_throws[i], m_property.att_pieceNum, Global.MapFiveStep, headIds[i], 0.78f);
-                            m_unit_list.Add(unit1);
+                            m_unit_list.Add(unit3);
                         }
                     }
                     else if (Global.MultiplayerSelNum == 6)
@@ -509,9 +506,9 @@ namespace JALMEDEX
                             Singleton<PlayerDataManager>.Instance.att_mp_player5_headId,Singleton<PlayerDataManager>.Instance.att_mp_player6_headId};
                         for (int i = 0; i < Global.MultiplayerSelNum; i++)
                         {
-                            Unit unit1 = new Player(m_map.m_areaList[i], (EColorType)i, i, Window<WndSingleModeMpSixHud>.Instance.att_image_nums[i],
+                            Unit unit3 = new Player(m_map.m_areaList[i], (EColorType)i, i, Window<WndSingleModeMpSixHud>.Instance.att_image_nums[i],
                             null, Window<WndSingleModeMpSixHud>.Instance.att_button_throws[i], m_property.att_pieceNum, Global.MapSixStep, headIds[i], 0.78f);
-                            m_unit_list.Add(unit1);
+                            m_unit_list.Add(unit3);
                         }
                     }
                     break;
