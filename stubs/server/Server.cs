@@ -21,6 +21,13 @@ namespace LudoServer
         public PlayerInfoSt m_info;
         public EUserType m_type;
         public Session m_session;
+        public HashSet<long> m_friends = new HashSet<long>();
+        public Room m_room;
+        public Game m_game;
+        /// <summary>
+        /// The result of a game that ended while the player was away, sent at the next login.
+        /// </summary>
+        public string m_pending;
     }
 
     /// <summary>
@@ -31,6 +38,7 @@ namespace LudoServer
         public TcpClient m_tcp;
         public NetworkStream m_stream;
         public Player m_player;
+        public Game m_game;
 
         /// <summary>
         /// Sends a message under its own type id; a null m_returnInfo goes out as "".
@@ -65,8 +73,12 @@ namespace LudoServer
         private readonly List<Session> m_sessions = new List<Session>();
         private readonly List<Player> m_players = new List<Player>();
         private readonly long[] m_localCounts = new long[2];
+        private static readonly byte[] s_png = Convert.FromBase64String(
+            "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
         private TcpListener m_listener;
         private long m_nextId = 10001;
+        private readonly Random m_rnd = new Random();
+        private volatile bool m_stopped;
 
         /// <summary>
         /// The bound port (the free one chosen when Start was given 0).
@@ -81,6 +93,9 @@ namespace LudoServer
             on<LogoutReq>(logout);
             on<ModifyPlayerAttributeReq>(modifyAttribute);
             on<LocalPlayerCountNoticeReq>(localCount);
+            roomHandlers();
+            gameHandlers();
+            friendHandlers();
         }
 
         /// <summary>
@@ -92,11 +107,13 @@ namespace LudoServer
             m_listener.Start();
             Port = ((IPEndPoint)m_listener.LocalEndpoint).Port;
             new Thread(accept) { IsBackground = true, Name = "LudoServer" }.Start();
+            new Thread(tick) { IsBackground = true, Name = "LudoServerTimers" }.Start();
             return Port;
         }
 
         public void Stop()
         {
+            m_stopped = true;
             m_listener.Stop();
             lock (m_lock)
             {
@@ -142,6 +159,37 @@ namespace LudoServer
             }
         }
 
+        /// <summary>
+        /// Runs the timers: robots join waiting matches, and each game's next step comes when due.
+        /// </summary>
+        private void tick()
+        {
+            while (!m_stopped)
+            {
+                Thread.Sleep(20);
+                lock (m_lock)
+                {
+                    fillMatches(DateTime.UtcNow);
+                    foreach (Game g in m_games.ToArray())
+                    {
+                        while (g.m_next != null && DateTime.UtcNow >= g.m_due)
+                        {
+                            Action next = g.m_next;
+                            g.m_next = null;
+                            try
+                            {
+                                next();
+                            }
+                            catch (Exception e)
+                            {
+                                Console.Error.WriteLine("server: game " + g.m_id + ": " + e);
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
         private void serve(Session s)
         {
             MsgFrameReader reader = new MsgFrameReader();
@@ -149,8 +197,16 @@ namespace LudoServer
             byte[] buf = new byte[8192];
             try
             {
-                int n;
-                while ((n = s.m_stream.Read(buf, 0, buf.Length)) > 0)
+                int n = s.m_stream.Read(buf, 0, buf.Length);
+                if (n >= 4 && buf[0] == 'G' && buf[1] == 'E' && buf[2] == 'T' && buf[3] == ' ')
+                {
+                    // An HTTP request (the robot portraits): every path gets the same blank picture.
+                    s.m_stream.Write(System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Type: image/png\r\nContent-Length: "
+                        + s_png.Length + "\r\nConnection: close\r\n\r\n"));
+                    s.m_stream.Write(s_png);
+                    n = 0;
+                }
+                for (; n > 0; n = s.m_stream.Read(buf, 0, buf.Length))
                 {
                     reader.feed(buf, n, frames);
                     lock (m_lock)
@@ -193,27 +249,62 @@ namespace LudoServer
         }
 
         /// <summary>
-        /// The session's player goes offline.
+        /// The session's player goes offline: out of its room, its match and its seat, and its friends are told.
         /// </summary>
         private void unbind(Session s)
         {
             Player p = s.m_player;
             s.m_player = null;
+            leaveGame(s);
             if (p != null && p.m_session == s)
             {
                 p.m_session = null;
+                leaveRoom(p);
+                leaveMatch(p);
+                placed(p);
             }
         }
 
-        private void bind(Session s, Player p)
+        /// <summary>
+        /// The player is online on this session, at the game role when g is set.
+        /// </summary>
+        private void bind(Session s, Player p, Game g = null)
         {
             unbind(s);
-            if (p.m_session != null && p.m_session != s)
+            if (p.m_session != null)
             {
                 p.m_session.m_player = null;
+                leaveGame(p.m_session);
             }
             p.m_session = s;
             s.m_player = p;
+            s.m_game = g;
+            placed(p);
+        }
+
+        private static EPlayerPlacement placement(Player p)
+        {
+            return p.m_session == null ? EPlayerPlacement.e_offline
+                : p.m_session.m_game != null ? EPlayerPlacement.e_atGameSer : EPlayerPlacement.e_atCenterSer;
+        }
+
+        /// <summary>
+        /// Tells the player's online friends where it is now.
+        /// </summary>
+        private void placed(Player p)
+        {
+            foreach (long id in p.m_friends)
+            {
+                push(findId(id), new FriendOnlineStateNoteRes { m_friendPlayerInfo = p.m_info, m_friendPlacement = placement(p) });
+            }
+        }
+
+        private static void push(Player p, object msg)
+        {
+            if (p != null && p.m_session != null)
+            {
+                p.m_session.send(msg);
+            }
         }
 
         private Player find(Predicate<Player> match)
@@ -265,9 +356,23 @@ namespace LudoServer
                 s.send(new LoginRes { m_returnValue = 102, m_returnInfo = "not registered" });
                 return;
             }
+            if (p.m_type == EUserType.e_FBUser && !string.IsNullOrEmpty(q.m_nickname_fb))
+            {
+                p.m_info.m_nickname_fb = q.m_nickname_fb;
+            }
             bind(s, p);
             s.send(new LoginRes { m_playerInfoSt = p.m_info, m_userType = p.m_type, m_fbid = p.m_info.m_fbid, m_extid = q.m_extid });
             s.send(countNotice());
+            Seat seat = p.m_game == null ? null : p.m_game.seat(p);
+            if (seat != null && !seat.m_declined)
+            {
+                s.send(new ContinuePlayChessNoticeRes { m_roomid = p.m_game.m_id });
+            }
+            if (p.m_pending != null)
+            {
+                s.send(new OfflineAccountInfoRes { m_infoStr = p.m_pending });
+                p.m_pending = null;
+            }
         }
 
         private void logout(Session s, LogoutReq q)
@@ -321,14 +426,26 @@ namespace LudoServer
             };
         }
 
+        /// <summary>
+        /// Players waiting in a match or playing a matched game.
+        /// </summary>
         private long matchCount()
         {
-            return 0;
+            long n = 0;
+            m_matches.ForEach(m => n += m.m_players.Count);
+            m_games.ForEach(g => n += g.m_matching ? g.humans() : 0);
+            return n;
         }
 
+        /// <summary>
+        /// Players in a friend room or playing a game started from one.
+        /// </summary>
         private long inviteCount()
         {
-            return 0;
+            long n = 0;
+            m_rooms.ForEach(r => n += r.m_players.Count);
+            m_games.ForEach(g => n += g.m_matching ? 0 : g.humans());
+            return n;
         }
     }
 }
