@@ -36,6 +36,7 @@ namespace LudoHost
                 int colon = server.LastIndexOf(':');
                 Global.CenterSerIp = server.Substring(0, colon);
                 Global.CenterSerPort = int.Parse(server.Substring(colon + 1));
+                Helper.robotURL = "http://" + Global.CenterSerIp + ":81/portrait/";
             }
             Scenes.Register();
             StandIn.LoadScene("begin");
@@ -43,6 +44,7 @@ namespace LudoHost
             while ((line = Console.ReadLine()) != null && Run(line.Trim()))
             {
             }
+            StandIn.Quit();
             return 0;
         }
 

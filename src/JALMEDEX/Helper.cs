@@ -1366,7 +1366,7 @@ namespace JALMEDEX
             }
         }
 
-        const string robotURL = "http://203.0.113.10:81/portrait/";
+        public static string robotURL = "http://203.0.113.10:81/portrait/";
 
         public static void setRobotPortrait(Image uiImagePortrait, int id)
         {

@@ -47,11 +47,15 @@ namespace JALMEDEX
             {
                 return;
             }
-            mWndObject.SetActive(false);
+            // The root is active during OnOpen, as a freshly instantiated prefab is.
             OnOpen();
             if (show)
             {
                 Show();
+            }
+            else
+            {
+                mWndObject.SetActive(false);
             }
         }
 

@@ -29,7 +29,7 @@ namespace LudoServer
         public EChessForce m_force;
         public Cell[] m_pieces = new Cell[4];
         public Session m_session;
-        public bool m_dlg, m_gate, m_left, m_declined;
+        public bool m_dlg, m_gate, m_declined;
         public int m_dice, m_sixes, m_rank = -1;
 
         /// <summary>
@@ -116,11 +116,6 @@ namespace LudoServer
             });
             on<ExitRoomGameSerReq>((s, q) =>
             {
-                Seat x = seatOf(s);
-                if (x != null)
-                {
-                    x.m_left = true;
-                }
                 leaveGame(s);
                 s.send(new ExitRoomGameSerRes());
             });
@@ -139,7 +134,7 @@ namespace LudoServer
                 }
                 else if (x != null)
                 {
-                    x.m_declined = x.m_left = true;
+                    x.m_declined = true;
                 }
             });
         }
@@ -251,7 +246,7 @@ namespace LudoServer
             }
             bind(s, me.m_player, g);
             me.m_session = s;
-            me.m_left = me.m_declined = false;
+            me.m_declined = false;
             PlayChessSyncInfoSt info = new PlayChessSyncInfoSt { m_roomInfo = g.m_info, m_currentRoundForce = g.cur.m_force, m_currentCtrlType = g.m_ctrl,
                 m_cdTime = Math.Max(1f, (float)(g.m_due - DateTime.UtcNow).TotalSeconds) };
             foreach (Seat x in g.m_seats)
@@ -319,11 +314,11 @@ namespace LudoServer
         }
 
         /// <summary>
-        /// True when no player is left in the game to watch it: it then runs without waiting.
+        /// True when every player declined to return to the game: it then runs to its end without waiting.
         /// </summary>
         private static bool idle(Game g)
         {
-            return g.m_seats.TrueForAll(x => x.m_player.m_info.m_isRobert || x.m_left);
+            return g.m_seats.TrueForAll(x => x.m_player.m_info.m_isRobert || x.m_declined);
         }
 
         private float countdown(Game g)

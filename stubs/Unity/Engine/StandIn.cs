@@ -22,6 +22,13 @@ namespace UnityStandIn
         // The next frame's Input.GetKeyDown(key) is true.
         public static void Key(KeyCode key) { Input.s_key = key; }
 
+        // The player ends: every live object is destroyed (OnDisable, OnDestroy), as Unity does on quit.
+        public static void Quit()
+        {
+            foreach (GameObject go in Roots)
+                Runtime.DestroyNow(go);
+        }
+
         public static int FrameCount { get { return Runtime.s_frame; } }
 
         // Live root objects in creation order.

@@ -62,6 +62,15 @@ namespace UnityEngine.UI
         }
 
         public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
+
+        // The Inspector-wired onClick call a view gives: a method, by name, of this object's behaviours.
+        [SerializeField] private string m_onClickMethod;
+
+        private void Awake()
+        {
+            if (!string.IsNullOrEmpty(m_onClickMethod))
+                onClick.AddListener(() => UnityStandIn.Runtime.SendToObject(gameObject, m_onClickMethod));
+        }
     }
 
     public class InputField : Selectable
