@@ -2510,6 +2510,7 @@ namespace JALMEDEX
 
                 // 增加宝箱数.
                 m_box_num += _boxAddNum;
+                PlayerPrefs.SetInt("BoxNum", m_box_num);
                 // Reaching the cap discards any leftover time and stops the countdown.
                 if (m_box_num >= m_box_maxnum)
                 {
