@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Text;
+using System.Threading.Tasks;
 
 namespace LudoTests
 {
@@ -8,8 +10,19 @@ namespace LudoTests
     public sealed class HostRun : IDisposable
     {
         public readonly string m_prefs = Path.Combine(Path.GetTempPath(), "ludo-prefs-" + Guid.NewGuid().ToString("N") + ".json");
+        private Process m_process;
+        private Task<string> m_err;
 
         public string Run(string commands, string server = null, string fbUser = null, string fbFriends = null)
+        {
+            Start(server, fbUser, fbFriends);
+            string output = Send(commands);
+            Stop();
+            return output;
+        }
+
+        // Starts the host and leaves it running for Send.
+        public void Start(string server = null, string fbUser = null, string fbFriends = null)
         {
             string dir = AppContext.BaseDirectory;
             var psi = new ProcessStartInfo("dotnet")
@@ -26,37 +39,55 @@ namespace LudoTests
             }
             psi.Environment["LUDO_PREFS"] = m_prefs;
             psi.Environment["LUDO_SERVER"] = server ?? "127.0.0.1:1";
+            psi.Environment.Remove("LUDO_FB_USER");
             if (fbUser != null)
             {
                 psi.Environment["LUDO_FB_USER"] = fbUser;
-            }
-            else
-            {
-                psi.Environment.Remove("LUDO_FB_USER");
             }
             if (fbFriends != null)
             {
                 psi.Environment["LUDO_FB_FRIENDS"] = fbFriends;
             }
-            using (Process p = Process.Start(psi))
+            m_process = Process.Start(psi);
+            m_err = m_process.StandardError.ReadToEndAsync();
+        }
+
+        // Sends commands (separated by ";") and returns what they printed, once the host has run them all.
+        public string Send(string commands)
+        {
+            m_process.StandardInput.Write(commands.Replace(";", "\n") + "\nclick ---end\n");
+            m_process.StandardInput.Flush();
+            var output = new StringBuilder();
+            string line;
+            while ((line = m_process.StandardOutput.ReadLine()) != null && line != "missing ---end")
             {
-                var err = p.StandardError.ReadToEndAsync();
-                p.StandardInput.Write(commands.Replace(";", "\n") + "\nquit\n");
-                p.StandardInput.Close();
-                string output = p.StandardOutput.ReadToEnd();
-                if (!p.WaitForExit(240000))
-                {
-                    p.Kill(true);
-                }
-                Log = err.Result;
-                return output;
+                output.AppendLine(line);
             }
+            return output.ToString();
+        }
+
+        public void Stop()
+        {
+            m_process.StandardInput.Write("quit\n");
+            m_process.StandardInput.Close();
+            m_process.StandardOutput.ReadToEnd();
+            if (!m_process.WaitForExit(240000))
+            {
+                m_process.Kill(true);
+            }
+            Log = m_err.Result;
+            m_process.Dispose();
+            m_process = null;
         }
 
         public string Log { get; private set; }
 
         public void Dispose()
         {
+            if (m_process != null)
+            {
+                Stop();
+            }
             File.Delete(m_prefs);
         }
     }

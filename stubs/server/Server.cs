@@ -1,6 +1,7 @@
 // Stand-in for the game's servers: the central server (login, players, friends, mail, rooms, matching,
 // rankings) and the game server (the online board game), both roles on one loopback port. Frames are
-// those of src/ClientTcp (MsgFrame), messages the LudoProto classes. State lives in memory while it runs.
+// those of src/ClientTcp (MsgFrame), messages the LudoProto classes; an HTTP GET on the same port gets a blank
+// picture (the robot portraits). State lives in memory while it runs.
 using System;
 using System.Collections.Generic;
 using System.IO;
