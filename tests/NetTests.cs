@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text.RegularExpressions;
@@ -181,14 +180,15 @@ namespace LudoTests
         {
             LudoServer.Server server = new LudoServer.Server();
             int port = server.Start(0);
-            using (Timer stop = new Timer(_ => server.Stop(), null, 9000, Timeout.Infinite))
             using (HostRun host = new HostRun())
             {
-                string run = host.Run("wait 3;click Button_GuestLogin;click Button_GuestConfirm;wait 3;show" + string.Concat(Enumerable.Repeat(";wait 1;show", 12)), "127.0.0.1:" + port);
-                string[] shows = run.Split("window WndMain");
-                Assert.Contains("text Text_Coin = 5000", shows[1]);
-                Assert.DoesNotContain("Disconnected", shows[1]);
-                Assert.Contains("text Text_ConnectMsg = Disconnected from server", run);
+                host.Start("127.0.0.1:" + port);
+                string on = host.Send("wait 3;click Button_GuestLogin;click Button_GuestConfirm;wait 4;show");
+                Assert.Contains("text Text_Coin = 5000", on);
+                Assert.DoesNotContain("Disconnected", on);
+                server.Stop();
+                Assert.Contains("text Text_ConnectMsg = Disconnected from server", host.Send("wait 1;show"));
+                host.Stop();
                 Assert.Contains("recv msg : e_ModifyPlayerAttribute", host.Log);
             }
         }

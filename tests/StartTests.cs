@@ -9,7 +9,7 @@ namespace LudoTests
         {
             using (var host = new HostRun())
             {
-                string first = host.Run("wait 3;show;click Button_GuestLogin;click Button_GuestConfirm;wait 1;show");
+                string first = host.Run("wait 3;show;click Button_GuestLogin;click Button_GuestConfirm;wait 8;show");
                 int login = first.IndexOf("window WndGameLogin");
                 Assert.True(login >= 0, first);
                 int main = first.IndexOf("window WndMain", login);

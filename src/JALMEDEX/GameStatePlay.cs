@@ -70,8 +70,8 @@ namespace JALMEDEX
             player.setUserType(type);
             player.completeFirstGame();
             Window<WndGameLogin>.Instance.Close();
-            enterMain();
-            Client.Instance.connectCenterSer();
+            // The main menu opens when the login ends, so WndMsg shows its progress until then.
+            Client.Instance.connectCenterSer(enterMain, enterMain);
         }
 
         private void onGuestLogin(Message msg)
