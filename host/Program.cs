@@ -15,6 +15,7 @@ using System.Globalization;
 using System.Threading;
 using JALMEDEX;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using UnityStandIn;
 
@@ -102,6 +103,14 @@ namespace LudoHost
                         Wait(1f / FPS);
                     }
                     break;
+                case "scroll":
+                    // A drag of the list to its end: the position reaches the bottom, then the drag ends.
+                    if (Control<ScrollRect>(arg) is ScrollRect scroll)
+                    {
+                        scroll.onValueChanged.Invoke(new Vector2(0f, 0f));
+                        scroll.GetComponent<IEndDragHandler>()?.OnEndDrag(new PointerEventData());
+                    }
+                    break;
                 case "key":
                     StandIn.Key(Enum.Parse<KeyCode>(arg));
                     Wait(1f / FPS);
@@ -172,12 +181,12 @@ namespace LudoHost
         }
 
         // The front-most active, interactable control of that name, unless a Node_Shield is drawn in front of it.
-        static T Control<T>(string name) where T : Selectable
+        static T Control<T>(string name) where T : Behaviour
         {
             List<Transform> drawn = Walk(false);
             int at = -1;
             for (int i = 0; i < drawn.Count; i++)
-                if (drawn[i].name == name && drawn[i].GetComponent<T>() is T c && c.enabled && c.interactable)
+                if (drawn[i].name == name && drawn[i].GetComponent<T>() is T c && c.enabled && (!(c is Selectable s) || s.interactable))
                     at = i;
             if (at < 0)
             {

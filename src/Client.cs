@@ -212,6 +212,7 @@ public class Client : ClientTcp.DmClientByteStreamBase
     {
         DebugLog.Log("---------- onConnect");
         gameObject.name = "ToLoginSerClient_IsConned[_]";
+        m_accumSecForHbOvertime = 0;
 
         Window<WndMsg>.Instance.setConnectMsg(ENetConnectState.e_connected);
 

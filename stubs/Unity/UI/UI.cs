@@ -94,6 +94,20 @@ namespace UnityEngine.UI
 
     public class ScrollRect : UIBehaviour
     {
+        public class ScrollRectEvent : UnityEvent<Vector2>
+        {
+        }
+
+        public ScrollRectEvent onValueChanged { get; set; } = new ScrollRectEvent();
+
+        // The Inspector-wired onValueChanged call a view gives: a method, by name, of this object's behaviours.
+        [SerializeField] private string m_onValueChangedMethod;
+
+        private void Awake()
+        {
+            if (!string.IsNullOrEmpty(m_onValueChangedMethod))
+                onValueChanged.AddListener(v => UnityStandIn.Runtime.SendToObject(gameObject, m_onValueChangedMethod, v));
+        }
     }
 
     public abstract class LayoutGroup : UIBehaviour
