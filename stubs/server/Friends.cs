@@ -60,6 +60,12 @@ namespace LudoServer
                     Player t = findId(id);
                     res.m_friendInfoList.Add(new FriendInfoSt { m_playerPlacement = placement(t), m_playerInfo = t.m_info });
                 }
+                if (res.m_friendInfoList.Count == 0)
+                {
+                    // No friend is a failed request, which makes the client clear its list.
+                    res.m_returnValue = 1;
+                    res.m_returnInfo = "no friend";
+                }
                 s.send(res);
             });
             on<MailListReq>((s, q) =>
@@ -136,14 +142,14 @@ namespace LudoServer
         }
 
         /// <summary>
-        /// Known players by ladder score, only those of the fbid list when one is given; the caller's rank is
-        /// in the whole ladder.
+        /// Known players by ladder score, only the caller and those of the fbid list when one is given; the
+        /// caller's rank is in the whole ladder.
         /// </summary>
         private void rankings(Session s, PlayerRankingsReq q)
         {
             List<Player> ladder = m_players.OrderByDescending(p => p.m_info.m_ladderAccum).ThenBy(p => p.m_info.m_playerID).ToList();
             PlayerRankingsRes res = new PlayerRankingsRes { m_selfRank = ladder.IndexOf(s.m_player) + 1 };
-            foreach (PlayerInfoSt i in ladder.Select(p => p.m_info).Where(i => q.m_fbidList.Count == 0 || q.m_fbidList.Contains(i.m_fbid)).Take(100))
+            foreach (PlayerInfoSt i in ladder.Select(p => p.m_info).Where(i => q.m_fbidList.Count == 0 || q.m_fbidList.Contains(i.m_fbid) || i == s.m_player?.m_info).Take(100))
             {
                 res.m_rankingList.Add(new PlayerInfoRankingSt
                 {

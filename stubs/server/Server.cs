@@ -390,7 +390,7 @@ namespace LudoServer
                 return;
             }
             PlayerInfoSt info = s.m_player.m_info;
-            info.m_nickname = q.m_nickname ?? info.m_nickname;
+            info.m_nickname = string.IsNullOrEmpty(q.m_nickname) ? info.m_nickname : q.m_nickname;
             info.m_countryid = q.m_countryid;
             info.m_portraitid = q.m_portraitid;
             info.m_coin += q.m_accumCoin;
