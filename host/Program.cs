@@ -37,7 +37,7 @@ namespace LudoHost
                 int colon = server.LastIndexOf(':');
                 Global.CenterSerIp = server.Substring(0, colon);
                 Global.CenterSerPort = int.Parse(server.Substring(colon + 1));
-                Helper.robotURL = "http://" + Global.CenterSerIp + ":81/portrait/";
+                Helper.robotURL = "http://" + server + "/portrait/";
             }
             Scenes.Register();
             StandIn.LoadScene("begin");

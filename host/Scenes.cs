@@ -76,7 +76,7 @@ namespace LudoHost
                 {
                     Type item = f.FieldType.GetGenericArguments()[0];
                     IList list = (IList)Activator.CreateInstance(f.FieldType);
-                    int count = f.Name == "NationalFlagList" ? Global.CountryNames.Length : f.Name == "HeadPortraitList" ? 18 : 6;
+                    int count = f.Name == "NationalFlagList" ? Global.CountryNames.Length : f.Name == "HeadPortraitList" ? 18 : f.Name == "PointAniSpList" ? 5 : 6;
                     for (int i = 0; i < count; i++)
                         list.Add(Resources.Load("SpriteManager/" + f.Name + "/" + i, item));
                     f.SetValue(sm, list);
