@@ -31,14 +31,16 @@ namespace LudoHost
             CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
             s_unpaced = Array.IndexOf(args, "--unpaced") >= 0;
+            // The central server is on this machine: 127.0.0.1:9080 unless LUDO_SERVER says otherwise.
             string server = Environment.GetEnvironmentVariable("LUDO_SERVER");
-            if (!string.IsNullOrEmpty(server))
+            if (string.IsNullOrEmpty(server))
             {
-                int colon = server.LastIndexOf(':');
-                Global.CenterSerIp = server.Substring(0, colon);
-                Global.CenterSerPort = int.Parse(server.Substring(colon + 1));
-                Helper.robotURL = "http://" + server + "/portrait/";
+                server = "127.0.0.1:9080";
             }
+            int colon = server.LastIndexOf(':');
+            Global.CenterSerIp = server.Substring(0, colon);
+            Global.CenterSerPort = int.Parse(server.Substring(colon + 1));
+            Helper.robotURL = "http://" + server + "/portrait/";
             Scenes.Register();
             StandIn.LoadScene("begin");
             string line;
