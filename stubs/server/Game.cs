@@ -3,20 +3,20 @@
 // automatically when their countdown runs out.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Text.Json;
+using JALMEDEX;
 using LudoProto;
+using UnityEngine;
 
 namespace LudoServer
 {
     /// <summary>
-    /// One grid: its area and index in that area's m_grid_list, its kind as EGridType (0 plain, 1 start,
-    /// 2 safe, 3 carry, 4 end), the area that owns it, and its links.
+    /// One grid: its area and index in that area's m_grid_list, its kind, the area that owns it, and its links.
     /// </summary>
     public class Cell
     {
-        public int m_area, m_id, m_kind, m_owner;
+        public int m_area, m_id, m_owner;
+        public EGridType m_kind;
         public Cell m_next, m_carry;
     }
 
@@ -86,7 +86,6 @@ namespace LudoServer
         /// </summary>
         public float TurnTime = 15f, AutoTime = 1f;
 
-        private static readonly string[] s_kinds = { "Lattice", "LatticeStart", "LatticeSafe", "LatticeCarry", "LatticeEnd" };
         private static Cell[] s_start;
         private readonly List<Game> m_games = new List<Game>();
 
@@ -140,80 +139,32 @@ namespace LudoServer
         }
 
         /// <summary>
-        /// Reads the board from the client's view Resources/Map/Map_01.json by following its references:
-        /// the Map's areas, each Area's m_grid_list and m_start_grid, each grid's links and owner.
+        /// Reads the board of the client's view Map/Map_01 through the game's own Map, Area and Lattice
+        /// components: each area's m_grid_list and m_start_grid, each grid's kind, links and owner. Once, before
+        /// the first server starts.
         /// </summary>
-        private static void loadBoard()
+        static Server()
         {
-            if (s_start != null)
+            Map map = ((GameObject)Resources.Load("Map/Map_01", typeof(GameObject))).GetComponent<Map>();
+            Dictionary<Lattice, Cell> cells = new Dictionary<Lattice, Cell>();
+            for (int a = 0; a < map.m_areaList.Count; a++)
             {
-                return;
-            }
-            Dictionary<string, JsonElement> comps = new Dictionary<string, JsonElement>();
-            walk(JsonDocument.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "Map", "Map_01.json"))).RootElement, "", comps);
-            List<string> areas = refs(comps[""], "m_areaList");
-            Dictionary<string, Cell> cells = new Dictionary<string, Cell>();
-            for (int a = 0; a < areas.Count; a++)
-            {
-                List<string> grids = refs(comps[areas[a]], "m_grid_list");
+                List<Lattice> grids = map.m_areaList[a].m_grid_list;
                 for (int i = 0; i < grids.Count; i++)
                 {
                     cells[grids[i]] = new Cell { m_area = a, m_id = i };
                 }
             }
-            foreach (KeyValuePair<string, Cell> kv in cells)
+            foreach (KeyValuePair<Lattice, Cell> kv in cells)
             {
-                JsonElement c = comps[kv.Key];
-                kv.Value.m_kind = Array.IndexOf(s_kinds, typeOf(c));
-                kv.Value.m_owner = areas.IndexOf(refOf(c, "m_owner"));
-                cells.TryGetValue(refOf(c, "m_next_grid") ?? "", out kv.Value.m_next);
-                cells.TryGetValue(refOf(c, "m_carry_grid") ?? "", out kv.Value.m_carry);
+                Lattice l = kv.Key;
+                kv.Value.m_kind = l.att_type;
+                kv.Value.m_owner = map.m_areaList.IndexOf(l.m_owner);
+                kv.Value.m_next = l.m_next_grid == null ? null : cells[l.m_next_grid];
+                LatticeCarry carry = l as LatticeCarry;
+                kv.Value.m_carry = carry == null || carry.m_carry_grid == null ? null : cells[carry.m_carry_grid];
             }
-            s_start = areas.Select(a => cells[refOf(comps[a], "m_start_grid")]).ToArray();
-        }
-
-        /// <summary>
-        /// Collects the Map, Area and Lattice components of the view by node path.
-        /// </summary>
-        private static void walk(JsonElement node, string path, Dictionary<string, JsonElement> comps)
-        {
-            JsonElement list;
-            if (node.TryGetProperty("components", out list))
-            {
-                foreach (JsonElement c in list.EnumerateArray())
-                {
-                    string t = typeOf(c);
-                    if (t == "Map" || t == "Area" || s_kinds.Contains(t))
-                    {
-                        comps[path] = c;
-                    }
-                }
-            }
-            if (node.TryGetProperty("children", out list))
-            {
-                foreach (JsonElement c in list.EnumerateArray())
-                {
-                    string name = c.GetProperty("name").GetString();
-                    walk(c, path == "" ? name : path + "/" + name, comps);
-                }
-            }
-        }
-
-        private static string typeOf(JsonElement comp)
-        {
-            string t = comp.GetProperty("type").GetString();
-            return t.Substring(t.LastIndexOf('.') + 1);
-        }
-
-        private static string refOf(JsonElement comp, string field)
-        {
-            JsonElement r;
-            return comp.TryGetProperty(field, out r) && r.ValueKind == JsonValueKind.Object ? r.GetProperty("ref").GetString() : null;
-        }
-
-        private static List<string> refs(JsonElement comp, string field)
-        {
-            return comp.GetProperty(field).EnumerateArray().Select(r => r.GetProperty("ref").GetString()).ToList();
+            s_start = map.m_areaList.Select(a => cells[a.m_start_grid]).ToArray();
         }
 
         /// <summary>
@@ -222,7 +173,6 @@ namespace LudoServer
         /// </summary>
         private void startGame(long id, RoomInfoSt info, List<Player> players, bool matching)
         {
-            loadBoard();
             Game g = new Game { m_id = id, m_info = info, m_matching = matching };
             for (int i = 0; i < players.Count; i++)
             {
@@ -365,9 +315,9 @@ namespace LudoServer
             }
             for (int k = 0; k < x.m_dice && c != null; k++)
             {
-                c = c.m_kind == 3 && c.m_owner == (int)x.m_force && x.m_gate ? c.m_carry : c.m_next;
+                c = c.m_kind == EGridType.e_gt_carry && c.m_owner == (int)x.m_force && x.m_gate ? c.m_carry : c.m_next;
             }
-            return c == null || (c.m_kind == 0 || c.m_kind == 3) && piecesOn(g, c).Count(o => o.Item1 != x) > 1 ? null : c;
+            return c == null || (c.m_kind == EGridType.e_gt_lattice || c.m_kind == EGridType.e_gt_carry) && piecesOn(g, c).Count(o => o.Item1 != x) > 1 ? null : c;
         }
 
         private PlayerCtrlChangeGameSerRes ctrl(Game g, bool again)
@@ -441,7 +391,7 @@ namespace LudoServer
             foreach (int i in g.m_movable)
             {
                 Cell t = target(g, g.cur, i);
-                if (t.m_kind == 4 || (t.m_kind == 0 || t.m_kind == 3) && piecesOn(g, t).Exists(o => o.Item1 != g.cur))
+                if (t.m_kind == EGridType.e_gt_end || (t.m_kind == EGridType.e_gt_lattice || t.m_kind == EGridType.e_gt_carry) && piecesOn(g, t).Exists(o => o.Item1 != g.cur))
                 {
                     return i;
                 }
@@ -464,14 +414,14 @@ namespace LudoServer
             x.m_pieces[i] = to;
             List<(Seat, int)> others = piecesOn(g, to).FindAll(o => o.Item1 != x);
             GoHomeRes hit = null;
-            if ((to.m_kind == 0 || to.m_kind == 3) && others.Count == 1)
+            if ((to.m_kind == EGridType.e_gt_lattice || to.m_kind == EGridType.e_gt_carry) && others.Count == 1)
             {
                 hit = new GoHomeRes { m_chess = chess(others[0].Item1, others[0].Item2), m_cdTime = 0.5f };
                 others[0].Item1.m_pieces[others[0].Item2] = null;
                 x.m_gate = true;
             }
             bool quick = g.m_info.m_playChessMode == EPlayChessMode.e_classic_quick_pcm;
-            bool won = quick && to.m_kind == 4 || x.m_pieces.All(c => c != null && c.m_kind == 4);
+            bool won = quick && to.m_kind == EGridType.e_gt_end || x.m_pieces.All(c => c != null && c.m_kind == EGridType.e_gt_end);
             if (won)
             {
                 Array.Fill(x.m_pieces, to);
@@ -488,7 +438,7 @@ namespace LudoServer
                 }
                 if (!g.m_over)
                 {
-                    next(g, x.m_dice == 6 || hit != null || to.m_kind == 4);
+                    next(g, x.m_dice == 6 || hit != null || to.m_kind == EGridType.e_gt_end);
                 }
             });
         }
@@ -552,7 +502,7 @@ namespace LudoServer
                 }
                 if (x.m_session == null)
                 {
-                    x.m_player.m_pending = JsonSerializer.Serialize(new { a.m_winCoin, a.m_addExp, a.m_addLadderAccum, m_force = (int)a.m_force });
+                    x.m_player.m_pending = System.Text.Json.JsonSerializer.Serialize(new { a.m_winCoin, a.m_addExp, a.m_addLadderAccum, m_force = (int)a.m_force });
                     if (x.m_player.m_session != null)
                     {
                         x.m_player.m_session.send(new OfflineAccountInfoRes { m_infoStr = x.m_player.m_pending });

@@ -12,7 +12,16 @@ namespace UnityEngine
         static readonly Dictionary<string, Object> s_cache = new Dictionary<string, Object>();
         internal static readonly string s_root = Path.Combine(AppContext.BaseDirectory, "Resources");
 
+        // The server stand-in loads from its own threads too.
         public static Object Load(string path, Type systemTypeInstance)
+        {
+            lock (s_cache)
+            {
+                return load(path, systemTypeInstance);
+            }
+        }
+
+        static Object load(string path, Type systemTypeInstance)
         {
             Type type = systemTypeInstance;
             string key = type.Name + ":" + path;
