@@ -2,7 +2,8 @@
 // per game-second and reads commands from stdin, one a line:
 //   wait S | click NAME | type NAME TEXT | tap NAME | key CODE | show | quit
 // click and type print "missing NAME" when no active, interactable control of that name is drawn, "blocked NAME"
-// when an active Node_Shield is drawn in front of it, and nothing on success. show prints:
+// when an active panel backdrop (a Node_ object with a raycast Image, such as Node_Shield) is drawn in front of it,
+// and nothing on success. show prints:
 //   window NAME                  an active child of a UI root canvas, back to front
 //     text NAME = VALUE          each active Text under it (line breaks as \n)
 //     input NAME = VALUE         each active InputField
@@ -182,7 +183,7 @@ namespace LudoHost
                     Add(t.GetChild(i), list);
         }
 
-        // The front-most active, interactable control of that name, unless a Node_Shield is drawn in front of it.
+        // The front-most active, interactable control of that name, unless a panel backdrop is drawn in front of it.
         static T Control<T>(string name) where T : Behaviour
         {
             List<Transform> drawn = Walk(false);
@@ -196,7 +197,7 @@ namespace LudoHost
                 return null;
             }
             for (int i = at + 1; i < drawn.Count; i++)
-                if (drawn[i].name == "Node_Shield")
+                if (drawn[i].name.StartsWith("Node_") && drawn[i].GetComponent<Image>() is Image backdrop && backdrop.enabled && backdrop.raycastTarget)
                 {
                     Console.WriteLine("blocked " + name);
                     return null;

@@ -1814,7 +1814,10 @@ public class Client : ClientTcp.DmClientByteStreamBase
             //播放匹配完成动画
             if (Global.PlayingChessWay == EPlayingChessWay.e_pcw_matching)
             {
-                Window<WndMatchingSeek>.Instance.playMatchingAnim();
+                if (Window<WndMatchingSeek>.Exist)
+                {
+                    Window<WndMatchingSeek>.Instance.playMatchingAnim();
+                }
                 // In matching mode the 3 second delay lets the match animation play before the
                 // link is dropped.
                 Singleton<TimerManager>.Instance.AddTimer(3f, false, 0, param => {

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
@@ -103,13 +104,20 @@ namespace LudoTests
                 // Eleven more players, registered straight on the server: twelve in all, more than a page.
                 using (TcpClient c = new TcpClient("127.0.0.1", port))
                 {
+                    MsgFrameReader reader = new MsgFrameReader();
+                    List<MsgTypeByteStream> frames = new List<MsgTypeByteStream>();
+                    byte[] buf = new byte[4096];
                     for (int i = 0; i < 11; i++)
                     {
                         MemoryStream ms = new MemoryStream();
                         Serializer.Serialize(ms, new RegisterReq { m_name = "rank-" + i });
                         byte[] frame = MsgFrame.encode((short)MsgType.e_Register, ms.ToArray());
                         c.GetStream().Write(frame, 0, frame.Length);
-                        c.GetStream().ReadByte();
+                        // The whole reply, so no request is lost when the socket closes.
+                        while (frames.Count <= i)
+                        {
+                            reader.feed(buf, c.GetStream().Read(buf, 0, buf.Length), frames);
+                        }
                     }
                 }
                 string rank = wnd(a.Send("click Button_Trophy;wait 3;show"), "WndRank");

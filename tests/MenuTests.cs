@@ -153,17 +153,27 @@ namespace LudoTests
             using (var host = new HostRun())
             {
                 Seed(host);
-                string run = host.Run(Menu + "click Button_Turntable;wait 1;click Button_Spin;wait 5;show;click Button_CloseSelf;wait 1;"
-                    + "click Button_AddSpin;click Button_Turntable;wait 1;show;click Button_SpinAgin;wait 1;show");
+                // With no spin left, the panel over the wheel takes the click: after the last spin, and on the reopened wheel.
+                string run = host.Run(Menu + "click Button_Turntable;wait 1;click Button_Spin;wait 5;show;click Button_Spin;wait 5;click Button_CloseSelf;wait 1;"
+                    + "click Button_Turntable;wait 1;click Button_Spin;click Button_ReturnSpin;wait 1;"
+                    + "click Button_AddSpin;click Button_Turntable;wait 1;show;click Button_SpinAgin;wait 1;show;click Button_Spin;wait 5;show");
+                Assert.Equal(2, run.Split("blocked Button_Spin").Length - 1);
                 string[] shows = run.Split("window WndMain");
-                int at = shows[1].IndexOf("text Text_Money = ") + 18;
-                int coins = int.Parse(shows[1].Substring(at, shows[1].IndexOf('\n', at) - at).Trim());
+                Func<string, int> money = show =>
+                {
+                    int at = show.IndexOf("text Text_Money = ") + 18;
+                    return int.Parse(show.Substring(at, show.IndexOf('\n', at) - at).Trim());
+                };
+                int coins = money(shows[1]);
                 Assert.Contains("text Text_Coin = " + (5000 + coins), shows[1]);
+                Assert.Contains("text Text_Coin = " + (5000 + coins), shows[2]);
                 Assert.Contains("text Text_Count = 1", shows[2]);
                 Assert.Contains("button Button_SpinAgin", shows[2]);
                 Assert.DoesNotContain("Button_SpinAgin", shows[3]);
+                // After the ad the wheel turns again, and uses up that spin.
+                coins += money(shows[4]);
                 Assert.Equal(coins, Int(host, "PlayerAddCoin"));
-                Assert.Equal(1, Int(host, "CanTurn"));
+                Assert.Equal(0, Int(host, "CanTurn"));
 
                 Assert.Contains("text Text_Coin = " + (5000 + coins), host.Run(Menu + "show"));
             }

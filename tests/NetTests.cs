@@ -153,7 +153,8 @@ namespace LudoTests
                         MsgFrameReader reader = new MsgFrameReader();
                         List<MsgTypeByteStream> frames = new List<MsgTypeByteStream>();
                         byte[] buf = new byte[4096];
-                        while (!frames.Exists(f => f.m_shTypeID == (short)MsgType.e_LocalPlayerCountNotice))
+                        // Every reply, the count notice broadcast after the last one too, before the socket closes.
+                        while (frames.FindAll(f => f.m_shTypeID == (short)MsgType.e_PlayerCountNotice).Count < 2)
                         {
                             reader.feed(buf, s.Read(buf, 0, buf.Length), frames);
                         }

@@ -131,8 +131,8 @@ namespace LudoTests
             server.Stop();
         }
 
-        // Leaving a game: the prompt to return comes at once, and again when the player starts the game anew;
-        // yes returns the player to the game.
+        // Leaving a matched game: the prompt to return comes at once, and yes in the same run returns the player to
+        // the game; the prompt comes again when the player leaves and starts the game anew.
         [Fact]
         public void LeavingAGameThenAnsweringTheReturnPrompt()
         {
@@ -141,10 +141,16 @@ namespace LudoTests
             {
                 host.Start(address);
                 host.Send(Match + "wait 4");
-                string left = host.Send("click Button_Close;wait 0.3;click Button_Ok;wait 3;show");
+                const string leave = "click Button_Close;wait 0.3;click Button_Ok;wait 3;show";
+                string left = host.Send(leave);
                 Assert.Contains("window WndMain", left);
                 Assert.Contains("text Text_Tips = You are playing in another room\\nReturn to the room", left);
+                string back = host.Send("click Button_Ok;wait 4;show");
+                Assert.Contains("window WndSingleModeHud", back);
+                Assert.DoesNotContain("window WndOcclusion", back);
+                Assert.Contains("Return to the room", host.Send(leave));
                 host.Stop();
+                Assert.DoesNotContain("Exception", host.Log);
                 host.Start(address);
                 Assert.Contains("Return to the room", host.Send("wait 3;click Button_Friends;wait 3;show"));
                 Assert.Contains("window WndSingleModeHud", host.Send("click Button_Ok;wait 3;show"));
