@@ -1,11 +1,9 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using ClientTcp;
 using LudoProto;
-using ProtoBuf;
 using Xunit;
 
 namespace LudoTests
@@ -106,18 +104,12 @@ namespace LudoTests
                 {
                     MsgFrameReader reader = new MsgFrameReader();
                     List<MsgTypeByteStream> frames = new List<MsgTypeByteStream>();
-                    byte[] buf = new byte[4096];
                     for (int i = 0; i < 11; i++)
                     {
-                        MemoryStream ms = new MemoryStream();
-                        Serializer.Serialize(ms, new RegisterReq { m_name = "rank-" + i });
-                        byte[] frame = MsgFrame.encode((short)MsgType.e_Register, ms.ToArray());
+                        byte[] frame = NetTests.Frame(MsgType.e_Register, new RegisterReq { m_name = "rank-" + i });
                         c.GetStream().Write(frame, 0, frame.Length);
                         // The whole reply, so no request is lost when the socket closes.
-                        while (frames.Count <= i)
-                        {
-                            reader.feed(buf, c.GetStream().Read(buf, 0, buf.Length), frames);
-                        }
+                        NetTests.ReadUntil(c.GetStream(), reader, frames, () => frames.Count > i);
                     }
                 }
                 string rank = wnd(a.Send("click Button_Trophy;wait 3;show"), "WndRank");

@@ -34,11 +34,21 @@ namespace LudoTests
             }
         }
 
-        private static byte[] Frame(MsgType type, object msg)
+        internal static byte[] Frame(MsgType type, object msg)
         {
             MemoryStream ms = new MemoryStream();
             Serializer.NonGeneric.Serialize(ms, msg);
             return MsgFrame.encode((short)type, ms.ToArray());
+        }
+
+        // Reads whole frames from the stream into frames until done says so.
+        internal static void ReadUntil(NetworkStream s, MsgFrameReader reader, List<MsgTypeByteStream> frames, Func<bool> done)
+        {
+            byte[] buf = new byte[4096];
+            while (!done())
+            {
+                reader.feed(buf, s.Read(buf, 0, buf.Length), frames);
+            }
         }
 
         [Fact]
@@ -150,14 +160,9 @@ namespace LudoTests
                         {
                             s.Write(f, 0, f.Length);
                         }
-                        MsgFrameReader reader = new MsgFrameReader();
                         List<MsgTypeByteStream> frames = new List<MsgTypeByteStream>();
-                        byte[] buf = new byte[4096];
                         // Every reply, the count notice broadcast after the last one too, before the socket closes.
-                        while (frames.FindAll(f => f.m_shTypeID == (short)MsgType.e_PlayerCountNotice).Count < 2)
-                        {
-                            reader.feed(buf, s.Read(buf, 0, buf.Length), frames);
-                        }
+                        ReadUntil(s, new MsgFrameReader(), frames, () => frames.FindAll(f => f.m_shTypeID == (short)MsgType.e_PlayerCountNotice).Count >= 2);
                     }
 
                     string on = host.Run("wait 3;click Button_Friends;show;wait 4;show", "127.0.0.1:" + port);
