@@ -160,6 +160,10 @@ namespace JALMEDEX
         {
             // The state must be completed before ownerComplete runs, or the arriving piece would
             // not count toward the owner's total.
+            if (m_chess_list.Contains(chess))
+            {
+                return;
+            }
             base.addChess(chess);
             chess.att_state = EChessState.e_cs_completed;
             setChessPosAndScale();
