@@ -119,7 +119,7 @@ namespace LudoTests
 
         [Theory]
         [InlineData(1, 100.0, 2 * 14400 + 50, 3, 40, 50)]      // two boxes while away, the rest off the countdown
-        [InlineData(1, 100.0, 14400 + 200, 3, 14190, 14200)]   // the countdown ran out as well: one more box
+        [InlineData(1, 100.0, 14400 + 200, 3, 14290, 14300)]   // the countdown ran out as well: one more box
         [InlineData(2, 100.0, 5 * 14400, 5, 0, 0)]             // capped at five, no countdown
         public void BoxCountCatchesUpTheTimeAway(int num, double cd, int ago, int boxes, int cdMin, int cdMax)
         {

@@ -2534,7 +2534,7 @@ namespace JALMEDEX
 
                         // 重置CD.
                         if (m_box_num < m_box_maxnum)
-                            m_box_cd = m_box_cdtime - _costTime;
+                            m_box_cd = m_box_cdtime + m_box_cd;
                         else
                             m_box_cd = 0;
                     }
