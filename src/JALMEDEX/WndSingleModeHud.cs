@@ -746,7 +746,7 @@ namespace JALMEDEX
                 return;
             }
 
-            if (!Singleton<ChessGameMng>.Instance.att_chessPlayers.ContainsKey(forceFrom))
+            if (!Singleton<ChessGameMng>.Instance.att_chessPlayers.ContainsKey(forceFrom) || !Singleton<ChessGameMng>.Instance.att_chessPlayers.ContainsKey(forceTo))
             {
                 return;
             }
