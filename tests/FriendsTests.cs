@@ -8,7 +8,7 @@ using Xunit;
 
 namespace LudoTests
 {
-    // Friends, mail and rankings (issue 9) through two host/ instances and the server stand-in in-process.
+    // Friends, mail and rankings through two host/ instances and the server stand-in in-process.
     public class FriendsTests
     {
         // First login, then the profile for the player's id.
