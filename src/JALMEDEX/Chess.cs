@@ -237,7 +237,7 @@ namespace JALMEDEX
         /// </summary>
         public void setInGrid(Lattice grid, SCCchessInfo info)
         {
-            m_state = (EChessState)info.m_state;
+            m_state = info.m_state;
             m_step_num = info.m_step;
             grid.addChess(this);
             m_hold_grid = grid;

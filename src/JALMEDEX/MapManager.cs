@@ -727,7 +727,7 @@ namespace JALMEDEX
                             else
                             {
                                 int myScore2 = (m_unit_list[i].att_ranking == 1) ? 1 : 10;
-                                rowDatas2[i] = new ItemSettlementData(m_unit_list[i].att_ranking == 1, false, myScore2, (int)0, "Computer", -1L, m_unit_list[i].att_is_killer, m_unit_list[i].att_is_sheep);
+                                rowDatas2[i] = new ItemSettlementData(m_unit_list[i].att_ranking == 1, false, myScore2, 0, "Computer", -1L, m_unit_list[i].att_is_killer, m_unit_list[i].att_is_sheep);
                             }
                         }
                         // MyRanking comes from the single Player unit and is 1-based, so index 0
@@ -753,7 +753,7 @@ namespace JALMEDEX
                             }
                             else
                             {
-                                rowDatas4[i] = new ItemSettlementData(m_unit_list[i].att_ranking == 1, false, m_unit_list[i].att_ranking, (int)0, "Computer", -1L, m_unit_list[i].att_is_killer, m_unit_list[i].att_is_sheep);
+                                rowDatas4[i] = new ItemSettlementData(m_unit_list[i].att_ranking == 1, false, m_unit_list[i].att_ranking, 0, "Computer", -1L, m_unit_list[i].att_is_killer, m_unit_list[i].att_is_sheep);
                             }
                         }
                         int coin2 = Global.CombatComputerGetCoin[MyRanking1 - 1];

@@ -2503,10 +2503,10 @@ namespace JALMEDEX
                 int _offsetTime = (int)(_offTime.TotalSeconds);
 
                 // 计算增加的宝箱数.
-                int _boxAddNum = (int)(_offsetTime / m_box_cdtime);
+                int _boxAddNum = _offsetTime / m_box_cdtime;
 
                 // 计算出CD的预期值.
-                int _costTime = (int)(_offsetTime % m_box_cdtime);
+                int _costTime = _offsetTime % m_box_cdtime;
 
                 // 增加宝箱数.
                 m_box_num += _boxAddNum;
