@@ -158,12 +158,12 @@ namespace JALMEDEX
 
         public override void addChess(Chess chess)
         {
-            // The state must be completed before ownerComplete runs, or the arriving piece would
-            // not count toward the owner's total.
             if (m_chess_list.Contains(chess))
             {
                 return;
             }
+            // The state must be completed before ownerComplete runs, or the arriving piece would
+            // not count toward the owner's total.
             base.addChess(chess);
             chess.att_state = EChessState.e_cs_completed;
             setChessPosAndScale();
